@@ -1,0 +1,20 @@
+using UnityEngine;
+
+public static class FindGameobject
+{
+    public static GameObject FindGameObject(string str)
+    {
+        // Scans every loaded GameObject, inactive ones included; the last name match wins,
+        // otherwise a new empty GameObject is returned.
+        GameObject gameObject = new GameObject();
+        foreach (var p in Resources.FindObjectsOfTypeAll<GameObject>())
+        {
+            if (p.gameObject.name == str)
+            {
+                gameObject = p;
+            }
+        }
+
+        return gameObject;
+    }
+}
