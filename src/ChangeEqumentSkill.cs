@@ -33,7 +33,7 @@ public class ChangeEqumentSkill : MonoBehaviour
         {
             // Each skill type has a single slot. The first empty slot matching the item's
             // SkillType is taken.
-            if (playershanghai.slotSkillItem == null && item.SkillType == SkillType.JianShang)
+            if (playershanghai.slotSkillItem == null && item.SkillType == SkillType.ShangHai)
             {
                 playershanghai.slotSkillItem = item;
                 bag.SkillItemList.Remove(item);
