@@ -135,14 +135,17 @@ public class AdsDemo : MonoBehaviour, IUnityAdsListener
         }
     }
     /// <summary>
-    /// Despite the name, this only schedules a retry while "Banner_Android" is not ready. It never
-    /// calls Banner.Show.
+    /// Shows the banner once "Banner_Android" is ready, and schedules a retry while it is not.
     /// </summary>
     public void ShowBanner()
     {
         if (!Advertisement.IsReady("Banner_Android"))
         {//如果广告没有准备就绪
             StartCoroutine(TryShowBanner());
+        }
+        else
+        {
+            Advertisement.Banner.Show("Banner_Android");
         }
     }
 

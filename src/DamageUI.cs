@@ -5,7 +5,7 @@ public class DamageUI : MonoBehaviour
 
     public void DeleteObject()
     {
-        // Removes this component; Unity destroys it at the end of the frame.
-        Destroy(this);
+        // Removes the damage popup; Unity destroys it at the end of the frame.
+        Destroy(gameObject);
     }
 }

@@ -475,6 +475,8 @@ public class DataSave : MonoBehaviour
     #region 清理
     public void DeletePlayerSaves()
     {
+        SaveSystem.DeleteSaveFile(PLAYER_DATA_FILE_NAME);
+        SaveSystem.DeleteSaveFile(BeiBaoItemName);
     }
 
     /// <summary>

@@ -207,12 +207,13 @@ public class TaptapSaveLoad : MonoBehaviour
     }
     #endregion
 
-    #region 回调函数，暂时无用：
-    //回调,用于判断下载方法是否执行完毕,执行完毕会执行这里的方法，不想实现功能，写空方法就可以了
+    #region 回调函数：
+    //回调,用于判断下载方法是否执行完毕,执行完毕会执行这里的方法
     private void CallAction()
     {
         print("下载完成");
-        //写在这里的代码,是会在下载完成后执行的.
+        //下载完成后读取存档
+        GetComponent<DataSave>().LoadFromJson();
     }
     #endregion
 
