@@ -20,7 +20,7 @@ namespace UnityEngine.Host
         internal static readonly Dictionary<int, Object> objects = new Dictionary<int, Object>();
         internal static readonly List<GameObject> gameObjects = new List<GameObject>();
         internal static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
-        static readonly List<Object> doomed = new List<Object>();
+        static readonly HashSet<Object> doomed = new HashSet<Object>();
         static readonly List<MonoBehaviour> pendingStarts = new List<MonoBehaviour>();
         static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
         static readonly FrameContext context = new FrameContext();
@@ -42,6 +42,8 @@ namespace UnityEngine.Host
         /// <summary>Forgets every object and reads the settings again; ids start from 1.</summary>
         public static void Reset()
         {
+            foreach (var obj in objects.Values)
+                obj.destroyed = true;
             nextId = 0;
             objects.Clear();
             gameObjects.Clear();
@@ -253,7 +255,7 @@ namespace UnityEngine.Host
 
         internal static void QueueDestroy(Object obj)
         {
-            if (obj != null && !doomed.Contains(obj))
+            if (obj != null)
                 doomed.Add(obj);
         }
 

@@ -35,6 +35,19 @@ namespace UnityEngine
             return Cloner.Clone(original, position);
         }
 
+        /// <summary>As in Unity, a destroyed object equals null.</summary>
+        public static bool operator ==(Object a, Object b)
+        {
+            bool aNull = a is null || a.destroyed, bNull = b is null || b.destroyed;
+            return aNull || bNull ? aNull && bNull : ReferenceEquals(a, b);
+        }
+
+        public static bool operator !=(Object a, Object b) => !(a == b);
+
+        public override bool Equals(object other) => ReferenceEquals(this, other);
+
+        public override int GetHashCode() => base.GetHashCode();
+
         public override string ToString() => name;
     }
 
