@@ -179,7 +179,7 @@ namespace UnityEngine.Host
 
         internal static void Instantiated(GameObject root)
         {
-            if (loaded)
+            if (loaded && root.activeSelf)
                 Walk(root, true);
         }
 
