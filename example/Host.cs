@@ -58,7 +58,7 @@ public sealed class Host
                 Engine.Quit();
                 return false;
             default:
-                output.WriteLine("commands: tick S | click Component.Method [N] | type Name text | show | quit");
+                output.WriteLine("commands: tick S | click Component.Method [N] | click Name.SetActive [false] | click Helper.Method name | type Name text | show | quit");
                 return true;
         }
         PrintChanges();
@@ -70,6 +70,13 @@ public sealed class Host
         var typeName = target.Substring(0, target.LastIndexOf('.'));
         var methodName = target.Substring(typeName.Length + 1);
         var instances = Engine.LiveComponents().Where(c => c.GetType().Name == typeName).ToList();
+        var helper = typeof(PlayerState).Assembly.GetType(typeName)?.GetMethod(methodName, BindingFlags.Public | BindingFlags.Static, new[] { typeof(string) });
+        if (instances.Count == 0 && helper != null)
+        {
+            // A static helper of the game that takes a name, such as FindGameobject.FindGameObject.
+            Engine.Run(() => output.WriteLine(target + "(" + argument + "): " + Describe(helper.Invoke(null, new object[] { argument }))));
+            return;
+        }
         if (instances.Count == 0 && methodName == "SetActive")
         {
             // A button wired to GameObject.SetActive: opens (or, with "false", closes) that object.
@@ -91,6 +98,10 @@ public sealed class Host
         else
             Engine.Run(() => method.Invoke(instances[index], null));
     }
+
+    static string Describe(object result) => result is GameObject g
+        ? g.name + " (id " + g.GetInstanceID() + (g.activeSelf ? ", active)" : ", inactive)")
+        : result?.ToString() ?? "null";
 
     void TypeText(string name, string text)
     {

@@ -59,6 +59,7 @@ public abstract class GameTest : IDisposable
     protected readonly string Dir = Directory.CreateTempSubdirectory("game").FullName;
     protected readonly WebStandIn Web;
     protected Host Host;
+    protected StringWriter Output;
 
     protected GameTest(WebStandIn web)
     {
@@ -69,7 +70,8 @@ public abstract class GameTest : IDisposable
 
     protected void Start()
     {
-        Host = new Host(TextWriter.Null);
+        Output = new StringWriter();
+        Host = new Host(Output);
         Host.Start();
     }
 

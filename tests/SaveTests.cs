@@ -3,7 +3,6 @@ using System.IO;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Security.Cryptography;
 using TapTap.Bootstrap;
-using UnityEngine.Host;
 using Xunit;
 
 public class SaveTests : GameTest
@@ -97,9 +96,10 @@ public class SaveTests : GameTest
     [Fact]
     public void FindingAnObjectByNameFindsInactiveOnesOrMakesANewOne()
     {
-        Assert.Same(Scene.Find("ZBShow"), FindGameobject.FindGameObject("ZBShow"));
-        var made = FindGameobject.FindGameObject("NoSuchObject");
-        Assert.Equal("New Game Object", made.name);
-        Assert.Contains(made, Engine.SceneObjects());
+        var showList = Scene.Find("ZBShow");
+        Do("click FindGameobject.FindGameObject ZBShow");
+        Assert.Contains($"FindGameobject.FindGameObject(ZBShow): ZBShow (id {showList.GetInstanceID()}, inactive)", Output.ToString());
+        Do("click FindGameobject.FindGameObject NoSuchObject");
+        Assert.Contains("FindGameobject.FindGameObject(NoSuchObject): New Game Object (id ", Output.ToString());
     }
 }
