@@ -135,7 +135,7 @@ public class GameCore : MonoBehaviour
             player.HP = player.MaxHP;
             player.lingShi += 1000;
             player.systemEnger += 10;
-            player.System += 1;
+            player.baseSystem += 1;
             messageUI.ShowMessage("挑战成功 获得灵石1000 系统能量10 系统之力加1");
             IsChallenge = false;
             fightAudio.Stop();

@@ -26,6 +26,8 @@ public class FightTests : GameTest
         Assert.False(Get<GameCore>().IsChallenge);
         Assert.Equal(Player.MaxHP, Player.HP);
         Assert.Equal("鹿蜀", Text("EnemyName"));
+        Do("tick 0.1");
+        Assert.Equal("系统之力：11", Text("PlayerSystem"));
     }
 
     [Fact]
