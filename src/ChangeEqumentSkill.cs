@@ -104,17 +104,25 @@ public class ChangeEqumentSkill : MonoBehaviour
     }
 
     /// <summary>
-    /// Checks the upgrade cost but never deducts it or raises the level. It only redraws the name.
+    /// When the 灵石 exceed the cost: raises the level, pays the cost, adds Rarity to the skill's
+    /// Damage, raises the next cost by 1000 times the new level and redraws the panel.
     /// </summary>
     public void ADDLevel()
     {
         if (player.lingShi > item.MaxJingYan)
         {
+            item.level++;
+            player.lingShi -= item.MaxJingYan;
+            item.Damage += item.Rarity;
+            item.MaxJingYan += 1000 * item.level;
             RefreshInfo();
         }
     }
     void RefreshInfo()
     {
         text[1].text = item.itemName;
+        text[3].text = "等级：" + item.level.ToString();
+        text[4].text = "升级所需要灵石：" + item.MaxJingYan.ToString();
+        text[5].text = "当前灵石：" + player.lingShi.ToString();
     }
 }

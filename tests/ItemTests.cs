@@ -145,9 +145,13 @@ public class ItemTests : GameTest
         var skill = SkillPool(1)[0];
         Get<InventoryManagerSkill>().mybag.SkillItemList.Add(skill);
         InventoryManagerSkill.RefreshItem();
+        int damage = skill.Damage;
+        Player.lingShi = 2010;
         Do("tick 0.1", "click ItemUImanagerSkill.ShowItemInfo 0", "click ChangeEqumentSkill.ADDLevel");
-        Assert.Equal((1, 1990), (skill.level, Player.lingShi));
-        Assert.Equal(skill.itemName, Text("SkillBagInfo1"));
+        Assert.Equal((2, 2010, 2000, damage + skill.Rarity), (skill.level, skill.MaxJingYan, Player.lingShi, skill.Damage));
+        Assert.Equal(("等级：2", "升级所需要灵石：2010", "当前灵石：2000"), (Text("SkillBagInfo3"), Text("SkillBagInfo4"), Text("SkillBagInfo5")));
+        Do("click ChangeEqumentSkill.ADDLevel");
+        Assert.Equal((2, 2000), (skill.level, Player.lingShi));
     }
 
     [Fact]
