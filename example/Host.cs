@@ -109,7 +109,7 @@ public sealed class Host
         if (field == null || !field.gameObject.activeInHierarchy)
             output.WriteLine("no input field " + name + " on screen");
         else
-            field.text = text;
+            Engine.Run(() => field.text = text);
     }
 
     static IEnumerable<Text> ActiveTexts() =>

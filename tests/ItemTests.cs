@@ -24,12 +24,15 @@ public class ItemTests : GameTest
     [Fact]
     public void EquippingMovesAnItemFromTheBagIntoItsSlotAndRaisesTheStats()
     {
-        Do("click GetSlot.GetSlotZB");
-        EquipZB(Starters.bangbangjian);
+        Do("click GetSlot.GetSlotZB", "tick 0.1", "click ItemUImanager.ShowItemInfo 1", "click ChangeEqument.ChangeZhuangBei");
         Assert.Same(Starters.bangbangjian, Change.playerzbJian.slotZBItem);
         Assert.Same(Starters.bangbangjian.itemImage, Change.playerzbJian.slotImage.sprite);
         Assert.DoesNotContain(Starters.bangbangjian, Get<InventoryManager>().mybag.ZhuangBeiItemList);
         Assert.False(Shown("ItemInfo"));
+        Do("click ItemUImanager.ShowItemInfo 0", "click ChangeEqument.ChangeZhuangBei");
+        Assert.Equal("新手木剑", Text("ZBBagInfo1"));
+        Assert.Equal("当前装备栏已满，请前去拆卸装备！！！", Message);
+        Assert.False(Logged("at ItemUImanager.") || Logged("at ChangeEqument."));
         EquipFB(FBPool(1)[0]);
         EquipSkill(SkillPool(1)[0]);
         Do("tick 0.05");
@@ -37,8 +40,6 @@ public class ItemTests : GameTest
         Assert.Equal(1.1f, Player.AttSpeed, 5);
         Assert.Same(SkillPool(1)[0], Get<ChangeEqumentSkill>().playershanghai.slotSkillItem);
 
-        EquipZB(Starters.item);
-        Assert.Equal("当前装备栏已满，请前去拆卸装备！！！", Message);
         EquipFB(FBPool(2)[0]);
         Assert.Equal("当前法宝栏已满，请前去拆卸法宝！！！", Message);
         EquipSkill(SkillPool(2)[0]);

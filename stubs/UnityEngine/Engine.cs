@@ -98,17 +98,7 @@ namespace UnityEngine.Host
             frameCount++;
             deltaTime = frameLength;
             Time += frameLength;
-            while (pendingStarts.Count > 0)
-            {
-                var due = pendingStarts.ToList();
-                pendingStarts.Clear();
-                foreach (var behaviour in due.Where(b => b.live && !b.started && !b.destroyed))
-                {
-                    behaviour.started = true;
-                    if (Call(behaviour, "Start") is IEnumerator routine)
-                        behaviour.StartCoroutine(routine);
-                }
-            }
+            RunStarts();
             foreach (var behaviour in behaviours.ToList())
                 if (behaviour.started && behaviour.live)
                     Call(behaviour, "Update");
@@ -123,6 +113,21 @@ namespace UnityEngine.Host
             FlushDestroys();
         }
 
+        static void RunStarts()
+        {
+            while (pendingStarts.Count > 0)
+            {
+                var due = pendingStarts.ToList();
+                pendingStarts.Clear();
+                foreach (var behaviour in due.Where(b => b.live && !b.started && !b.destroyed))
+                {
+                    behaviour.started = true;
+                    if (Call(behaviour, "Start") is IEnumerator routine)
+                        behaviour.StartCoroutine(routine);
+                }
+            }
+        }
+
         /// <summary>OnApplicationQuit for every live behaviour.</summary>
         public static void Quit()
         {
@@ -133,7 +138,10 @@ namespace UnityEngine.Host
             context.Drain();
         }
 
-        /// <summary>Runs a host action (a click, typed text) as Unity runs a button: exceptions are logged.</summary>
+        /// <summary>
+        /// Runs a host action (a click, typed text) as Unity runs a button: exceptions are logged, and
+        /// the Starts it made due run before the next input, as they do in Unity.
+        /// </summary>
         public static void Run(Action action)
         {
             SynchronizationContext.SetSynchronizationContext(context);
@@ -145,6 +153,7 @@ namespace UnityEngine.Host
             {
                 Debug.LogException(e is TargetInvocationException t ? t.InnerException : e);
             }
+            RunStarts();
         }
 
         /// <summary>Components in the scene that are not destroyed or due to be, in creation order.</summary>
