@@ -44,9 +44,6 @@ public class AdsDemo : MonoBehaviour, IUnityAdsListener
     // Update is called once per frame
     void Update()
     {
-        // Runs every frame. While the banner is not ready, each frame starts another one-second
-        // retry coroutine, so these coroutines pile up.
-        ShowBanner();
         Timer();  
         Timer2();  
         Timer3();  

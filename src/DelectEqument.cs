@@ -90,7 +90,7 @@ public class DelectEqument : MonoBehaviour
             // The slot is cleared only after its stats are subtracted, because ChangePlayerState
             // reads the item.
             Item.slotZBItem = null;
-
+            ZBItemoInfo.SetActive(false);
             return;
         }
         message.ShowMessage("没有装备！！无法拆卸");

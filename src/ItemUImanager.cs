@@ -40,7 +40,7 @@ public class ItemUImanager : MonoBehaviour
     }
 
     /// <summary>
-    /// Uses indices 1 to 6, so the panel needs at least seven Text children in this order.
+    /// Uses indices 1 to 8, so the panel needs at least nine Text children in this order.
     /// </summary>
     void RefreshInfo()
     {
@@ -50,5 +50,7 @@ public class ItemUImanager : MonoBehaviour
         text[4].text = "攻击力：+" + zhuangbeiItem.att;
         text[5].text = "暴击率：+" + zhuangbeiItem.baojilv;
         text[6].text = "装备介绍：" + zhuangbeiItem.itemInfo;
+        text[7].text = "升级所需要灵石：" + zhuangbeiItem.MaxJingYan.ToString();
+        text[8].text = "当前灵石：" + playerZhuangBei.GetComponent<PlayerState>().lingShi.ToString();
     }
 }

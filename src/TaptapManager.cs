@@ -9,7 +9,7 @@ using UnityEngine.UI;
 
 /// <summary>
 /// Sets up TapTap, shows the login state and starts the anti-addiction check, whose callbacks
-/// switch the login and start buttons.
+/// switch the login and start buttons and the cloud-save panel.
 /// </summary>
 public class TaptapManager : MonoBehaviour
 {
@@ -84,6 +84,7 @@ public class TaptapManager : MonoBehaviour
             loginText.text = "---未登录---";
             beginGameButton.SetActive(false);
             taptapButton.SetActive(true);
+            cloudSave.SetActive(false);
         }
     }
 
@@ -104,6 +105,7 @@ public class TaptapManager : MonoBehaviour
         loginText.text = "---未登录---";
         beginGameButton.SetActive(false);
         taptapButton.SetActive(true);
+        cloudSave.SetActive(false);
     }
     //防沉迷进入游戏成功的函数
     public void SucceedFangChenMi()
@@ -111,6 +113,7 @@ public class TaptapManager : MonoBehaviour
         loginText.text = "---已登录---";
         taptapButton.SetActive(false);
         beginGameButton.SetActive(true);
+        cloudSave.SetActive(true);
     }
 
     //退出登录

@@ -29,10 +29,12 @@ public class AccountTests : GameTest
     {
         Assert.Equal("---未登录---", Text("LoginText"));
         Assert.False(Shown("BeginGameButton"));
+        Assert.False(Shown("CloudSave"));
 
         Do("click TaptapManager.LoginTaptapAsync", "click TaptapManager.GetUserInfomation");
         Assert.Equal("---已登录---", Text("LoginText"));
         Assert.True(Shown("BeginGameButton"));
+        Assert.True(Shown("CloudSave"));
         Assert.False(Shown("TapTapButton"));
         Assert.Equal("已进行防沉迷验证", Message);
         Assert.True(AntiAddictionUIKit.entered);
@@ -43,6 +45,7 @@ public class AccountTests : GameTest
         Assert.Equal("---未登录---", Text("LoginText"));
         Assert.False(Shown("BeginGameButton"));
         Assert.True(Shown("TapTapButton"));
+        Assert.False(Shown("CloudSave"));
         Assert.Null(TDSUser.GetCurrent().Result);
     }
 

@@ -71,7 +71,7 @@ public class AdsTests : GameTest
     public void TheBannerShowsAndHidesAndAnInterstitialPlays()
     {
         Assert.True(Advertisement.Banner.isShowing);
-        Do("click AdsDemo.HideBanner");
+        Do("click AdsDemo.HideBanner", "tick 2");
         Assert.False(Advertisement.Banner.isShowing);
         Do("click AdsDemo.ShowBanner");
         Assert.True(Advertisement.Banner.isShowing);

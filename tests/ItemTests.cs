@@ -76,7 +76,7 @@ public class ItemTests : GameTest
     {
         EquipZB(Starters.bangbangjian);
         EquipFB(FBPool(2)[2]);
-        Do("tick 0.05", "click ItemChaiInfoFB.ShowInfoPanelKuZi");
+        Do("tick 0.05", "click ItemChaiInfo.ShowInfoPanelJian", "click ItemChaiInfoFB.ShowInfoPanelKuZi");
         Assert.Equal((26, 14), (Player.Attack, Player.System));
 
         Do("click DelectEqument.ChaiZhuangBeiJian", "click DelectEqumentFB.ChaiZhuangBeiKuZi", "tick 0.05");
@@ -85,7 +85,7 @@ public class ItemTests : GameTest
         Assert.Equal("White", Change.playerzbJian.slotImage.sprite.name);
         Assert.Contains(Starters.bangbangjian, Get<InventoryManager>().mybag.ZhuangBeiItemList);
         Assert.Contains(FBPool(2)[2], Get<InventoryManagerFB>().mybag.FaBaoItemList);
-        Assert.False(Shown("FBSlotInfo"));
+        Assert.False(Shown("FBSlotInfo") || Shown("ZBSlotInfo"));
 
         Do("click DelectEqument.ChaiZhuangBeiJian");
         Assert.Equal("没有装备！！无法拆卸", Message);
@@ -135,6 +135,8 @@ public class ItemTests : GameTest
         Assert.Equal(("等级：2", "升级所需要灵石：2010", "当前灵石：2000"), (Text("ZBBagInfo6"), Text("ZBBagInfo7"), Text("ZBBagInfo8")));
         Do("click ChangeEqument.ADDLevel");
         Assert.Equal((2, 2000), (sword.level, Player.lingShi));
+        Do("click ItemUImanager.ShowItemInfo 0");
+        Assert.Equal(("升级所需要灵石：10", "当前灵石：2000"), (Text("ZBBagInfo7"), Text("ZBBagInfo8")));
 
         var treasure = FBPool(1)[0];
         Get<InventoryManagerFB>().mybag.FaBaoItemList.Add(treasure);
