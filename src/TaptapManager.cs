@@ -93,8 +93,11 @@ public class TaptapManager : MonoBehaviour
         TDSUser currentUser = await TDSUser.GetCurrent();
         const bool IsCNFlag = true;
 
-        // Throws if there is no current user, and because the method is async void, the error does
-        // not reach the caller.
+        // With no current user there is nobody to check, and the logged-out state stays on screen.
+        if (currentUser == null)
+        {
+            return;
+        }
         var userIdentifier = currentUser.ObjectId;
         Debug.Log("userIdentifier1:" + userIdentifier);
         AntiAddictionUIKit.Startup(IsCNFlag, userIdentifier);

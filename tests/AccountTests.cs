@@ -30,6 +30,7 @@ public class AccountTests : GameTest
         Assert.Equal("---未登录---", Text("LoginText"));
         Assert.False(Shown("BeginGameButton"));
         Assert.False(Shown("CloudSave"));
+        Assert.False(Logged("at TaptapManager.FangChenMi"));
 
         Do("click TaptapManager.LoginTaptapAsync", "click TaptapManager.GetUserInfomation");
         Assert.Equal("---已登录---", Text("LoginText"));
