@@ -84,12 +84,8 @@ public class TaptapSaveLoad : MonoBehaviour
         // that value.
         if (IsOneDay(updateData, today) == false)//如果不是同一天进入
         {
+            // Save records the date once both files are uploaded.
             Save();
-            // The date is recorded right after Save starts, even if the asynchronous upload later
-            // fails.
-            updateData = today;
-            //保存日期
-            PlayerPrefs.SetString(UpdateDataPrefs, today.ToString());
         }
         else
         {
@@ -142,7 +138,9 @@ public class TaptapSaveLoad : MonoBehaviour
         await gameSave1.Save();
         // The two files are uploaded in this order; LoadGames depends on that order.
         await gameSave2.Save();
-
+        updateData = today;
+        //保存日期
+        PlayerPrefs.SetString(UpdateDataPrefs, today.ToString());
 
         GetCurrentSaves();
         //关闭板块
@@ -171,11 +169,8 @@ public class TaptapSaveLoad : MonoBehaviour
     {
         if (IsOneDay(downloadData, today) == false)//如果不是同一天进入
         {
+            // The day is used up only when a file arrives; see CallAction.
             LoadGames();
-            // The day is used up as soon as the download starts, whatever the outcome.
-            downloadData = today;
-            //保存日期
-            PlayerPrefs.SetString(DownloadDataPrefs, today.ToString());
         }
         else
         {
@@ -191,10 +186,6 @@ public class TaptapSaveLoad : MonoBehaviour
     public async void LoadGames()
     {
         ReadOnlyCollection<TapGameSave> tapGameSaves = await TapGameSave.GetCurrentUserGameSaves();
-
-        //删除原来的存档
-        File.Delete(Path.Combine(Application.persistentDataPath, "PlayerData.dragon"));
-        File.Delete(Path.Combine(Application.persistentDataPath, "BeiBaoInfo.dragon"));
 
         // This assumes the list is in upload order, so the last entry is BeiBaoInfo and the one
         // before it is PlayerData; it needs at least two saves.
@@ -212,6 +203,9 @@ public class TaptapSaveLoad : MonoBehaviour
     private void CallAction()
     {
         print("下载完成");
+        downloadData = today;
+        //保存日期
+        PlayerPrefs.SetString(DownloadDataPrefs, today.ToString());
         //下载完成后读取存档
         GetComponent<DataSave>().LoadFromJson();
     }
@@ -221,9 +215,8 @@ public class TaptapSaveLoad : MonoBehaviour
     private System.Collections.IEnumerator LoadAssetsForServer(UnityWebRequest unityWebRequest, string fileName, CallBack action)
     {
         yield return unityWebRequest.SendWebRequest();
-        // Only network errors are caught here; an HTTP error response still has its body written
-        // to the file.
-        if (unityWebRequest.isNetworkError)
+        // A network error or an HTTP error status leaves the local file as it is.
+        if (unityWebRequest.isNetworkError || unityWebRequest.isHttpError)
         {
             Debug.Log(string.Format("Download Error:{0}", unityWebRequest.error));
         }
@@ -233,10 +226,13 @@ public class TaptapSaveLoad : MonoBehaviour
             {
                 byte[] data = unityWebRequest.downloadHandler.data;
                 string path = Application.persistentDataPath;
+                //删除原来的存档
+                File.Delete(Path.Combine(path, fileName));
                 SaveFile(data, path, fileName, action);//调用保存
             }
 
         }
+        unityWebRequest.Dispose();
     }
     #endregion
 

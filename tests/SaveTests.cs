@@ -72,7 +72,9 @@ public class SaveTests : GameTest
     {
         Do("click TaptapManager.LoginTaptapAsync", "tick 0.1");
         Player.systemEnger = 20;
-        Do("click ChouJiangManager.OnClickZhuangBeiDanChou", "tick 1.1", "click TaptapSaveLoad.OnClickSaveGames");
+        Do("click ChouJiangManager.OnClickZhuangBeiDanChou", "tick 1.1", "click TaptapSaveLoad.OnClickLoadGames");
+        Assert.True(File.Exists(PlayerFile) && File.Exists(BagFile));
+        Do("click TaptapSaveLoad.OnClickSaveGames");
         var uploaded = Get<InventoryManager>().mybag.ZhuangBeiItemList.ToArray();
         Assert.Equal(2, TapGameSave.GetCurrentUserGameSaves().Result.Count);
         Assert.NotEqual("", Text("SaveTime"));
@@ -84,6 +86,12 @@ public class SaveTests : GameTest
         Assert.Equal(uploaded, Get<InventoryManager>().mybag.ZhuangBeiItemList);
         Assert.Equal(10, Player.systemEnger);
         Assert.False(Shown("DownloadPanel"));
+
+        string written = null;
+        Get<TaptapSaveLoad>().LoadAssetsForServer("https://saves.example/lost.dragon", "PlayerData.dragon", () => written = File.ReadAllText(PlayerFile));
+        Do("tick 0.1");
+        Assert.Null(written);
+        Assert.True(Logged("Download Error:HTTP/1.1 404"));
 
         Do("click TaptapSaveLoad.OnClickSaveGames");
         Assert.Equal("今天已经上传过云存档，无法再次上传", Message);

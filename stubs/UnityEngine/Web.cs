@@ -64,7 +64,7 @@ namespace UnityEngine.Networking
         public bool isDone => true;
     }
 
-    public class UnityWebRequest
+    public class UnityWebRequest : IDisposable
     {
         readonly string url;
 
@@ -75,6 +75,7 @@ namespace UnityEngine.Networking
         public DownloadHandler downloadHandler { get; } = new DownloadHandler();
         public bool isDone { get; private set; }
         public bool isNetworkError { get; private set; }
+        public bool isHttpError { get; private set; }
         public string error { get; private set; }
 
         public UnityWebRequestAsyncOperation SendWebRequest()
@@ -83,8 +84,14 @@ namespace UnityEngine.Networking
             downloadHandler.data = data;
             error = failure;
             isNetworkError = networkError;
+            isHttpError = failure != null && !networkError;
             isDone = true;
             return new UnityWebRequestAsyncOperation();
+        }
+
+        /// <summary>Nothing native to release here.</summary>
+        public void Dispose()
+        {
         }
     }
 }
