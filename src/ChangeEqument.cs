@@ -24,7 +24,7 @@ public class ChangeEqument : MonoBehaviour
         message = GetComponent<MessageUI>();
         player = GetComponent<PlayerState>();
         gamecore = GetComponent<GameCore>();
-        text = infoPanel.GetComponentsInChildren<Text>();
+        text = infoPanel.GetComponentsInChildren<Text>(true);
     }
 
     /// <summary>

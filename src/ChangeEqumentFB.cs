@@ -25,7 +25,7 @@ public class ChangeEqumentFB : MonoBehaviour
         message = GetComponent<MessageUI>();
         player = GetComponent<PlayerState>();
         gamecore = GetComponent<GameCore>();
-        text = infoPanel.GetComponentsInChildren<Text>();
+        text = infoPanel.GetComponentsInChildren<Text>(true);
     }
 
     public void ChangeZhuangBei()

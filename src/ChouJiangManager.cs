@@ -80,7 +80,7 @@ public class ChouJiangManager : MonoBehaviour
         // showResult needs at least 11 entries. Draws fill slots 0 to 9.
         for (int i = 0; i < 11; i++)
         {
-            showText[i] = showResult[i].GetComponentInChildren<Text>();
+            showText[i] = showResult[i].GetComponentInChildren<Text>(true);
         }
     }
 

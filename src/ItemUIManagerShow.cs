@@ -18,9 +18,9 @@ public class ItemUIManagerShow : MonoBehaviour
         // Reads the item once in Start, so the slot's item must be set before then; CreatNewItem
         // sets it just after Instantiate, ahead of Start.
         zhuangbeiItem = GetComponent<Slot>().slotZBItem;
-        // Collects only the active Text children, so it depends on which of them are active when
-        // Start runs.
-        text = infoPanel.GetComponentsInChildren<Text>();
+        // Inactive Text children are collected too, as the panel stays inactive until a slot is
+        // clicked.
+        text = infoPanel.GetComponentsInChildren<Text>(true);
     }
 
     // Update is called once per frame

@@ -17,7 +17,7 @@ public class ItemUIManagerShowFB : MonoBehaviour
         infoPanel = transform.gameObject.transform.parent.transform.parent.transform.Find("ItemInfo").gameObject;
         // Read once in Start; later changes to slotFBItem are not seen.
         fabaoItem = GetComponent<SlotFB>().slotFBItem;
-        text = infoPanel.GetComponentsInChildren<Text>();
+        text = infoPanel.GetComponentsInChildren<Text>(true);
     }
 
     // Update is called once per frame

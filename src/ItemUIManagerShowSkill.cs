@@ -16,7 +16,7 @@ public class ItemUIManagerShowSkill : MonoBehaviour
         infoPanel = transform.gameObject.transform.parent.transform.parent.transform.Find("ItemInfo").gameObject;
         // Read once in Start; later changes to slotSkillItem are not seen.
         SkillItem = GetComponent<SlotSkill>().slotSkillItem;
-        text = infoPanel.GetComponentsInChildren<Text>();
+        text = infoPanel.GetComponentsInChildren<Text>(true);
     }
 
     // Update is called once per frame

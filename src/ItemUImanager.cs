@@ -21,7 +21,7 @@ public class ItemUImanager : MonoBehaviour
         // deeper.
         infoPanel = transform.gameObject.transform.parent.transform.parent.transform.parent.transform.Find("ItemInfo").gameObject;
         zhuangbeiItem = GetComponent<Slot>().slotZBItem;
-        text = infoPanel.GetComponentsInChildren<Text>();
+        text = infoPanel.GetComponentsInChildren<Text>(true);
     }
 
     // Update is called once per frame

@@ -20,7 +20,7 @@ public class ItemUImanagerFB : MonoBehaviour
         // Read once in Start, so a slot item assigned later is not shown here.
         fabaoItem = gameObject.GetComponent<SlotFB>().slotFBItem;
         // The order of the Text children in the hierarchy fixes which index RefreshInfo writes to.
-        text = infoPanel.GetComponentsInChildren<Text>();
+        text = infoPanel.GetComponentsInChildren<Text>(true);
     }
 
     // Update is called once per frame

@@ -18,7 +18,7 @@ public class ItemUImanagerSkill : MonoBehaviour
         infoPanel = gameObject.transform.parent.transform.parent.transform.parent.transform.Find("ItemInfoSkill").gameObject;
         // Read once in Start; a later change to the slot is not seen.
         SkillItem = gameObject.GetComponent<SlotSkill>().slotSkillItem;
-        text = infoPanel.GetComponentsInChildren<Text>();
+        text = infoPanel.GetComponentsInChildren<Text>(true);
     }
 
     // Update is called once per frame
