@@ -124,11 +124,11 @@ public class ChangeEqument : MonoBehaviour
     }
 
     /// <summary>
-    /// The check is strict. Having exactly MaxJingYan currency is not enough to upgrade.
+    /// Having exactly MaxJingYan currency is enough to upgrade.
     /// </summary>
     public void ADDLevel()
     {
-        if (player.lingShi>item.MaxJingYan)
+        if (player.lingShi>=item.MaxJingYan)
         {
             item.level++;
             player.lingShi -= item.MaxJingYan;

@@ -109,7 +109,7 @@ public class ChangeEqumentSkill : MonoBehaviour
     /// </summary>
     public void ADDLevel()
     {
-        if (player.lingShi > item.MaxJingYan)
+        if (player.lingShi >= item.MaxJingYan)
         {
             item.level++;
             player.lingShi -= item.MaxJingYan;

@@ -215,8 +215,8 @@ public class SystemAddEnger : MonoBehaviour
     {
         if (!gamcore.IsChallenge)
         {
-            // The check is strictly greater, so having exactly the cost is not enough.
-            if (player.lingShi > player.zblingshi)
+            // Having exactly the cost is enough.
+            if (player.lingShi >= player.zblingshi)
             {
                 player.lingShi -= player.zblingshi;
                 // Each level adds 0.1 to the multiplier while the cost doubles. Example: cost 100
@@ -239,7 +239,7 @@ public class SystemAddEnger : MonoBehaviour
     {
         if (!gamcore.IsChallenge)
         {
-            if (player.lingShi > player.fblingshi)
+            if (player.lingShi >= player.fblingshi)
             {
                 player.lingShi -= player.fblingshi;
                 player.fbnum += 0.1;
@@ -260,8 +260,8 @@ public class SystemAddEnger : MonoBehaviour
     {
         if (!gamcore.IsChallenge)
         {
-            // Same rule as equipment: strict comparison, plus 0.1, and the cost doubles.
-            if (player.lingShi > player.skilllingshi)
+            // Same rule as equipment: exactly the cost is enough, plus 0.1, and the cost doubles.
+            if (player.lingShi >= player.skilllingshi)
             {
                 player.lingShi -= player.skilllingshi;
                 player.skillnum += 0.1;
