@@ -19,14 +19,14 @@ public static class Decrypt
 
         // ECB uses no IV, so the key alone decrypts. A wrong key usually fails the PKCS7 check and
         // throws CryptographicException.
-        RijndaelManaged rijndaelManaged = new RijndaelManaged
+        using RijndaelManaged rijndaelManaged = new RijndaelManaged
         {
             Key = keyArray,
             Mode = CipherMode.ECB,
             Padding = PaddingMode.PKCS7,
         };
         // A text that isn't Base64 throws FormatException before any decryption.
-        ICryptoTransform iCryptoTransform = rijndaelManaged.CreateDecryptor();
+        using ICryptoTransform iCryptoTransform = rijndaelManaged.CreateDecryptor();
         //把待解密的密文转换为byte[]
         byte[] inArray = System.Convert.FromBase64String(_valueDense);
 

@@ -18,13 +18,13 @@ public static class Encryption
 
         // In ECB each 16-byte block is encrypted on its own, so equal values with the same key
         // always give the same ciphertext.
-        RijndaelManaged rijndaelManaged = new RijndaelManaged
+        using RijndaelManaged rijndaelManaged = new RijndaelManaged
         {
             Key = keyArray,
             Mode = CipherMode.ECB,
             Padding = PaddingMode.PKCS7,
         };
-        ICryptoTransform iCryptoTransform = rijndaelManaged.CreateEncryptor();
+        using ICryptoTransform iCryptoTransform = rijndaelManaged.CreateEncryptor();
 
         //把待加密的字符串转换为byte[]
         byte[] inArray = Encoding.UTF8.GetBytes(_input);

@@ -13,7 +13,7 @@ public static class GameSaveManager
         BinaryFormatter bformatter = new BinaryFormatter();
 
         // Application.persistentDataPath 目录位置是一个具体的原主机平台。
-        FileStream file = File.Create(Application.persistentDataPath + "/" + fileName);
+        using FileStream file = File.Create(Application.persistentDataPath + "/" + fileName);
 
         // The object is turned into JSON first, so the file holds a single serialized string and
         // no object graph.
@@ -38,7 +38,7 @@ public static class GameSaveManager
         {
             // FromJsonOverwrite fills the existing object in place. Fields missing from the JSON
             // keep their current values.
-            FileStream file = File.Open(Application.persistentDataPath + "/" + fileName, FileMode.Open);
+            using FileStream file = File.Open(Application.persistentDataPath + "/" + fileName, FileMode.Open);
 
             //加载并强制转换存档数据
             JsonUtility.FromJsonOverwrite ((string)bformatter.Deserialize(file),gameobject);

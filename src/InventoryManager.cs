@@ -8,7 +8,7 @@ public class InventoryManager : MonoBehaviour
 {
     /// <summary>
     /// Single shared instance that the static CreatNewItem and RefreshItem read all their fields
-    /// from, so every static call goes through whichever component woke last.
+    /// from, so every static call goes through the component that woke first.
     /// </summary>
     static InventoryManager instance;
     public inventory mybag;
@@ -21,10 +21,13 @@ public class InventoryManager : MonoBehaviour
 
     void Awake()
     {
-        // A second copy removes only this component, not its GameObject; the assignment below
-        // still runs and makes the newer copy the instance.
+        // A second copy removes only this component, not its GameObject, and the first copy stays
+        // the instance.
         if (instance != null)
+        {
             Destroy(this);
+            return;
+        }
         instance = this;
     }
     void OnEnable()

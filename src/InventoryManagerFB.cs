@@ -6,8 +6,8 @@ using Random = UnityEngine.Random;
 public class InventoryManagerFB : MonoBehaviour
 {
     /// <summary>
-    /// Single shared instance behind the static methods; a later Awake replaces it after destroying
-    /// only this component.
+    /// Single shared instance behind the static methods; a later Awake destroys only its own
+    /// component, and the first one stays.
     /// </summary>
     static InventoryManagerFB instance;
     public inventoryFB mybag;
@@ -21,7 +21,10 @@ public class InventoryManagerFB : MonoBehaviour
     void Awake()
     {
         if (instance != null)
+        {
             Destroy(this);
+            return;
+        }
         instance = this;
     }
     void OnEnable()

@@ -6,8 +6,8 @@ using Random = UnityEngine.Random;
 public class InventoryManagerSkill : MonoBehaviour
 {
     /// <summary>
-    /// Single shared instance for the static methods; a second Awake destroys only the old
-    /// component and takes over.
+    /// Single shared instance for the static methods; a second Awake destroys only the new
+    /// component, and the first one stays.
     /// </summary>
     static InventoryManagerSkill instance;
     public inventorySkill mybag;
@@ -21,7 +21,10 @@ public class InventoryManagerSkill : MonoBehaviour
     void Awake()
     {
         if (instance != null)
+        {
             Destroy(this);
+            return;
+        }
         instance = this;
     }
     void OnEnable()
