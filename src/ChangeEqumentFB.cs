@@ -98,12 +98,12 @@ public class ChangeEqumentFB : MonoBehaviour
     /// These stats must mirror the subtraction in DelectEqumentFB.ChangePlayerState, field for
     /// field.
     /// </summary>
-    void ChangePlayerState(FaBaoItem zbitem)
+    void ChangePlayerState(FaBaoItem fbitem)
     {
-        player.tempAttSpeed += zbitem.attSpeed;
-        player.tempSystem += zbitem.system;
-        player.tempCRATT += zbitem.baojishanghai;
-        player.tempfbcrit+= zbitem.baojilv;
+        player.tempAttSpeed += fbitem.attSpeed;
+        player.tempSystem += fbitem.system;
+        player.tempCRATT += fbitem.baojishanghai;
+        player.tempfbcrit+= fbitem.baojilv;
         player.RefreshInfo();
     }
 

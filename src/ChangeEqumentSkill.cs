@@ -98,7 +98,7 @@ public class ChangeEqumentSkill : MonoBehaviour
     /// <summary>
     /// Only refreshes the display. The skill's values are not applied to the player.
     /// </summary>
-    void ChangePlayerState(SkillItem zbitem)
+    void ChangePlayerState(SkillItem skillitem)
     {
         player.RefreshInfo();
     }

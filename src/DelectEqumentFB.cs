@@ -96,12 +96,12 @@ public class DelectEqumentFB : MonoBehaviour
         }
         message.ShowMessage("没有法宝！！无法拆卸");
     }
-    void ChangePlayerState(FaBaoItem zbitem)
+    void ChangePlayerState(FaBaoItem fbitem)
     {
-        player.tempAttSpeed -= zbitem.attSpeed;
-        player.tempSystem -= zbitem.system;
-        player.tempCRATT -= zbitem.baojishanghai;
-        player.tempfbcrit -= zbitem.baojilv;
+        player.tempAttSpeed -= fbitem.attSpeed;
+        player.tempSystem -= fbitem.system;
+        player.tempCRATT -= fbitem.baojishanghai;
+        player.tempfbcrit -= fbitem.baojilv;
         player.RefreshInfo();
     }
 }

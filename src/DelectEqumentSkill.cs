@@ -96,7 +96,7 @@ public class DelectEqumentSkill : MonoBehaviour
     /// <summary>
     /// Empty on purpose to match the skill equip path, which applies no stats.
     /// </summary>
-    void ChangePlayerState(SkillItem zbitem)
+    void ChangePlayerState(SkillItem skillitem)
     {
     }
 }

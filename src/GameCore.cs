@@ -231,12 +231,12 @@ public class GameCore : MonoBehaviour
         }
     }
 
-    public void SkillChongDian(int ray)
+    public void SkillChongDian(int rarity)
     {
         if (IsChallenge)
         {
             // This raises baseSystem permanently, not only for the current fight.
-            player.baseSystem += ray * player.skillnum;
+            player.baseSystem += rarity * player.skillnum;
             skillTime.otherTime = 0;
         }
         else

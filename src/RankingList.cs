@@ -10,7 +10,7 @@ using UnityEngine.UI;
 /// </summary>
 public class RankingList : MonoBehaviour
 {
-    GameCore gamcore;
+    GameCore gamecore;
     PlayerState player;
 
     public Text[] itemNameText;
@@ -20,7 +20,7 @@ public class RankingList : MonoBehaviour
     double time;
     void Start()
     {
-        gamcore = GetComponent<GameCore>();
+        gamecore = GetComponent<GameCore>();
         player = GetComponent<PlayerState>();
         //正在挑战的值通过排行榜传到云端
         SubmitResults();
@@ -40,7 +40,7 @@ public class RankingList : MonoBehaviour
         TDSUser user = await TDSUser.GetCurrent();//得到当前用户
         var statistics = new Dictionary<string, double>
         {
-            {"currentEnemy2",gamcore.currentLevel}
+            {"currentEnemy2",gamecore.currentLevel}
         };
 
         // This is not awaited by Start, so GetPlace may read the board before this upload lands.

@@ -13,7 +13,7 @@ public class SystemAddEnger : MonoBehaviour
     public Text skillInfoText;
 
     private MessageUI message;
-    private GameCore gamcore;
+    private GameCore gamecore;
 
     private ChangeEqument zbchange;
     private ChangeEqumentFB fbchange;
@@ -41,7 +41,7 @@ public class SystemAddEnger : MonoBehaviour
         // every frame.
         player = GetComponent<PlayerState>();
         message = GetComponent<MessageUI>();
-        gamcore = GetComponent<GameCore>();
+        gamecore = GetComponent<GameCore>();
         zbchange = GetComponent<ChangeEqument>();
         fbchange = GetComponent<ChangeEqumentFB>();
     }
@@ -66,7 +66,7 @@ public class SystemAddEnger : MonoBehaviour
         fbInfoText.text = "法宝的属性加成提升" + player.fbnum + "倍" + "\n升到下一级加成提升0.1，所需灵石为：" + player.fblingshi;
         skillInfoText.text = "技能的效果提升" + player.skillnum + "倍" + "\n升到下一级加成提升0.1，所需灵石为：" + player.skilllingshi;
         // Recomputed stats still change during a challenge; only the refresh is skipped.
-        if (!gamcore.IsChallenge)//挑战状态不刷新
+        if (!gamecore.IsChallenge)//挑战状态不刷新
         {
             player.RefreshInfo();
         }
@@ -213,7 +213,7 @@ public class SystemAddEnger : MonoBehaviour
     //装备
     public void OnClickZB()
     {
-        if (!gamcore.IsChallenge)
+        if (!gamecore.IsChallenge)
         {
             // Having exactly the cost is enough.
             if (player.lingShi >= player.zblingshi)
@@ -237,7 +237,7 @@ public class SystemAddEnger : MonoBehaviour
     //法宝
     public void OnClickFB()
     {
-        if (!gamcore.IsChallenge)
+        if (!gamecore.IsChallenge)
         {
             if (player.lingShi >= player.fblingshi)
             {
@@ -258,7 +258,7 @@ public class SystemAddEnger : MonoBehaviour
     //技能
     public void OnClickSkill()
     {
-        if (!gamcore.IsChallenge)
+        if (!gamecore.IsChallenge)
         {
             // Same rule as equipment: exactly the cost is enough, plus 0.1, and the cost doubles.
             if (player.lingShi >= player.skilllingshi)

@@ -20,14 +20,14 @@ public class TaptapManager : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        TapConfig tn = new TapConfig.Builder()
+        TapConfig config = new TapConfig.Builder()
           .ClientID("YOUR_CLIENT_ID")
           .ClientToken("YOUR_CLIENT_TOKEN")
           .ServerURL("https://api.game.example")
           .RegionType(RegionType.CN)
           .ConfigBuilder();
 
-        TapBootstrap.Init(tn);
+        TapBootstrap.Init(config);
         // Neither call is awaited, so both run concurrently after Init.
         ChectLoginState();//更新状态
         FangChenMi();//启用防沉迷系统
