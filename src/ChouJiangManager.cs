@@ -215,142 +215,142 @@ public class ChouJiangManager : MonoBehaviour
     }
 
     //抽取装备
-    private void ZhuangBeiChouJiangSystem(int num)
+    private void ZhuangBeiChouJiangSystem(int slot)
     {
         // The counter rises before the roll. On the 30th draw without a tier-4 result, a tier-4
-        // item is given, the counter resets, and a = -1 keeps this draw from also paying out
+        // item is given, the counter resets, and roll = -1 keeps this draw from also paying out
         // below. After 29 misses, the 30th draw is guaranteed.
         player.zbBaoDi++;
-        float a = Random.value;
+        float roll = Random.value;
         if (player.zbBaoDi >= 30)
         {
-            ZhuangBeiAdd(zbitem4, num);
+            ZhuangBeiAdd(zbitem4, slot);
             player.zbBaoDi = 0;
-            a = -1;
+            roll = -1;
         }
 
-        Debug.Log(a);
+        Debug.Log(roll);
         // Odds: above 0.99 gives tier 4 (about 1%), 0.95 to 0.99 tier 3 (4%), 0.8 to 0.95 tier 2
         // (15%), otherwise tier 1 (80%). A roll of exactly 0 gives nothing. A natural tier 4 also
         // resets the counter.
-        if (a > 0.99)
+        if (roll > 0.99)
         {
-            ZhuangBeiAdd(zbitem4, num);
+            ZhuangBeiAdd(zbitem4, slot);
             player.zbBaoDi = 0;
         }
-        else if (a > 0.95)
+        else if (roll > 0.95)
         {
-            ZhuangBeiAdd(zbitem3, num);
+            ZhuangBeiAdd(zbitem3, slot);
         }
-        else if (a > 0.8)
+        else if (roll > 0.8)
         {
-            ZhuangBeiAdd(zbitem2, num);
+            ZhuangBeiAdd(zbitem2, slot);
         }
-        else if (a > 0f)
+        else if (roll > 0f)
         {
-            ZhuangBeiAdd(zbitem1, num);
+            ZhuangBeiAdd(zbitem1, slot);
         }
     }
 
     //抽取法宝
-    private void FaBaoChouJiangSystem(int num)
+    private void FaBaoChouJiangSystem(int slot)
     {
         // Same 30-draw guarantee and odds as the equipment pool, with its own counter fbBaoDi.
         player.fbBaoDi++;
-        float a = Random.value;
+        float roll = Random.value;
         if (player.fbBaoDi >= 30)
         {
-            FaBaoAdd(fbitem4, num);
+            FaBaoAdd(fbitem4, slot);
             player.fbBaoDi = 0;
-            a = -1;
+            roll = -1;
         }
 
-        Debug.Log(a);
-        if (a > 0.99)
+        Debug.Log(roll);
+        if (roll > 0.99)
         {
-            FaBaoAdd(fbitem4, num);
+            FaBaoAdd(fbitem4, slot);
             player.fbBaoDi = 0;
         }
-        else if (a > 0.95)
+        else if (roll > 0.95)
         {
-            FaBaoAdd(fbitem3, num);
+            FaBaoAdd(fbitem3, slot);
         }
-        else if (a > 0.8)
+        else if (roll > 0.8)
         {
-            FaBaoAdd(fbitem2, num);
+            FaBaoAdd(fbitem2, slot);
         }
-        else if (a > 0)
+        else if (roll > 0)
         {
-            FaBaoAdd(fbitem1, num);
+            FaBaoAdd(fbitem1, slot);
         }
     }
 
     //抽取技能
-    private void SkillChouJiangSystem(int num)
+    private void SkillChouJiangSystem(int slot)
     {
         // Same 30-draw guarantee and odds as the equipment pool, with its own counter skillBaoDi.
         player.skillBaoDi++;
-        float a = Random.value;
+        float roll = Random.value;
         if (player.skillBaoDi >= 30)
         {
-            SkillAdd(skillitem4, num);
+            SkillAdd(skillitem4, slot);
             player.skillBaoDi = 0;
-            a = -1;
+            roll = -1;
         }
 
-        Debug.Log(a);
-        if (a > 0.99)
+        Debug.Log(roll);
+        if (roll > 0.99)
         {
-            SkillAdd(skillitem4, num);
+            SkillAdd(skillitem4, slot);
             player.skillBaoDi = 0;
         }
-        else if (a > 0.95)
+        else if (roll > 0.95)
         {
-            SkillAdd(skillitem3, num);
+            SkillAdd(skillitem3, slot);
         }
-        else if (a > 0.8)
+        else if (roll > 0.8)
         {
-            SkillAdd(skillitem2, num);
+            SkillAdd(skillitem2, slot);
         }
-        else if (a > 0)
+        else if (roll > 0)
         {
-            SkillAdd(skillitem1, num);
+            SkillAdd(skillitem1, slot);
         }
     }
 
     //展示抽取装备的结果
-    void ShowResule(ZhuangBeiItem item, int num)
+    void ShowResule(ZhuangBeiItem item, int slot)
     {
-        showResult[num].sprite = item.itemImage;
-        showText[num].text = item.name;
-        showText[num].color = SetColor(item);
+        showResult[slot].sprite = item.itemImage;
+        showText[slot].text = item.name;
+        showText[slot].color = SetColor(item);
     }
 
     //展示抽取法宝的结果
-    void ShowResule(FaBaoItem item, int num)
+    void ShowResule(FaBaoItem item, int slot)
     {
-        showResult[num].sprite = item.itemImage;
-        showText[num].text = item.name;
-        showText[num].color = SetColor(item);
+        showResult[slot].sprite = item.itemImage;
+        showText[slot].text = item.name;
+        showText[slot].color = SetColor(item);
     }
 
-    void ShowResule(SkillItem item, int num)
+    void ShowResule(SkillItem item, int slot)
     {
-        showResult[num].sprite = item.itemImage;
-        showText[num].text = item.name;
-        showText[num].color = SetColor(item);
+        showResult[slot].sprite = item.itemImage;
+        showText[slot].text = item.name;
+        showText[slot].color = SetColor(item);
     }
 
     //发放装备
-    void ZhuangBeiAdd(ZhuangBeiItem[] zhuangbeiitem, int num)
+    void ZhuangBeiAdd(ZhuangBeiItem[] zhuangbeiitem, int slot)
     {
-        // Random.Range with ints excludes the upper bound, so num1 is a valid index. A duplicate
+        // Random.Range with ints excludes the upper bound, so pick is a valid index. A duplicate
         // is turned into 1000 lingShi but is still shown.
-        int num1 = Random.Range(0, zhuangbeiitem.Length);
-        Debug.Log(num1);
-        if (!zbBag.ZhuangBeiItemList.Contains(zhuangbeiitem[num1]))
+        int pick = Random.Range(0, zhuangbeiitem.Length);
+        Debug.Log(pick);
+        if (!zbBag.ZhuangBeiItemList.Contains(zhuangbeiitem[pick]))
         {
-            zbBag.ZhuangBeiItemList.Add(zhuangbeiitem[num1]);
+            zbBag.ZhuangBeiItemList.Add(zhuangbeiitem[pick]);
         }
         else
         {
@@ -358,20 +358,20 @@ public class ChouJiangManager : MonoBehaviour
         }
 
         ShowPanel.SetActive(true);
-        // num picks the display slot: 0 for a single draw, 0 to 9 for a ten-pull.
-        showResult[num].gameObject.SetActive(true);
+        // slot is the result image to fill: 0 for a single draw, 0 to 9 for a ten-pull.
+        showResult[slot].gameObject.SetActive(true);
 
-        ShowResule(zhuangbeiitem[num1], num);
+        ShowResule(zhuangbeiitem[pick], slot);
     }
 
     //发放法宝
-    void FaBaoAdd(FaBaoItem[] fabaoitem, int num)
+    void FaBaoAdd(FaBaoItem[] fabaoitem, int slot)
     {
-        int num1 = Random.Range(0, fabaoitem.Length);
-        Debug.Log(num1);
-        if (!fbBag.FaBaoItemList.Contains(fabaoitem[num1]))
+        int pick = Random.Range(0, fabaoitem.Length);
+        Debug.Log(pick);
+        if (!fbBag.FaBaoItemList.Contains(fabaoitem[pick]))
         {
-            fbBag.FaBaoItemList.Add(fabaoitem[num1]);
+            fbBag.FaBaoItemList.Add(fabaoitem[pick]);
         }
         else
         {
@@ -379,18 +379,18 @@ public class ChouJiangManager : MonoBehaviour
         }
 
         ShowPanel.SetActive(true);
-        showResult[num].gameObject.SetActive(true);
-        ShowResule(fabaoitem[num1], num);
+        showResult[slot].gameObject.SetActive(true);
+        ShowResule(fabaoitem[pick], slot);
     }
 
 
-    void SkillAdd(SkillItem[] skillitem, int num)
+    void SkillAdd(SkillItem[] skillitem, int slot)
     {
-        int num1 = Random.Range(0, skillitem.Length);
-        Debug.Log(num1);
-        if (!skillBag.SkillItemList.Contains(skillitem[num1]))
+        int pick = Random.Range(0, skillitem.Length);
+        Debug.Log(pick);
+        if (!skillBag.SkillItemList.Contains(skillitem[pick]))
         {
-            skillBag.SkillItemList.Add(skillitem[num1]);
+            skillBag.SkillItemList.Add(skillitem[pick]);
         }
         else
         {
@@ -398,9 +398,9 @@ public class ChouJiangManager : MonoBehaviour
         }
 
         ShowPanel.SetActive(true);
-        showResult[num].gameObject.SetActive(true);
+        showResult[slot].gameObject.SetActive(true);
 
-        ShowResule(skillitem[num1], num);
+        ShowResule(skillitem[pick], slot);
     }
 
     Color SetColor(ZhuangBeiItem item)
