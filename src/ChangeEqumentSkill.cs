@@ -104,7 +104,7 @@ public class ChangeEqumentSkill : MonoBehaviour
     }
 
     /// <summary>
-    /// When the 灵石 exceed the cost: raises the level, pays the cost, adds Rarity to the skill's
+    /// When the 灵石 reach the cost: raises the level, pays the cost, adds Rarity to the skill's
     /// Damage, raises the next cost by 1000 times the new level and redraws the panel.
     /// </summary>
     public void ADDLevel()
