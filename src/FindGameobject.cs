@@ -9,7 +9,7 @@ public static class FindGameobject
         GameObject gameObject = null;
         foreach (var p in Resources.FindObjectsOfTypeAll<GameObject>())
         {
-            if (p.gameObject.name == str)
+            if (p.name == str)
             {
                 gameObject = p;
             }

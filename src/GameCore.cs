@@ -73,7 +73,7 @@ public class GameCore : MonoBehaviour
             baoji = UnityEngine.Random.value;
             // CRIT is a percentage. With CRIT 25, a roll below 0.25 deals System * CRATT instead
             // of System.
-            if (baoji < (float)player.CRIT / 100)
+            if (baoji < player.CRIT / 100)
             {
                 enemy.enemy[currentLevel].HP -= player.System * player.CRATT;
                 ShowDamage(player.System * player.CRATT);
@@ -94,7 +94,7 @@ public class GameCore : MonoBehaviour
         // it.
         GameObject image = Instantiate(DamagePre, Input.mousePosition, Quaternion.identity);
         image.GetComponent<Text>().text = "-" + damagenum;
-        image.gameObject.transform.SetParent(damageParent.transform);
+        image.transform.SetParent(damageParent.transform);
     }
 
     private void DeleteDamage()

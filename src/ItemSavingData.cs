@@ -26,7 +26,7 @@ class ItemSavingData:MonoBehaviour
     {
         zbbag = GetComponent<InventoryManager>().mybag;
         fbbag = GetComponent<InventoryManagerFB>().mybag;
-        skillbag = GetComponent < InventoryManagerSkill > ().mybag;
+        skillbag = GetComponent<InventoryManagerSkill>().mybag;
 
         // ToArray copies the list, so later bag changes leave this snapshot alone until the next
         // SaveGame.

@@ -14,7 +14,7 @@ public class ItemUIManagerShow : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        infoPanel = transform.gameObject.transform.parent.transform.parent.transform.Find("ItemInfo").gameObject;
+        infoPanel = transform.parent.parent.Find("ItemInfo").gameObject;
         // Reads the item once in Start, so the slot's item must be set before then; CreatNewItem
         // sets it just after Instantiate, ahead of Start.
         zhuangbeiItem = GetComponent<Slot>().slotZBItem;

@@ -14,7 +14,7 @@ public class ItemUIManagerShowFB : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        infoPanel = transform.gameObject.transform.parent.transform.parent.transform.Find("ItemInfo").gameObject;
+        infoPanel = transform.parent.parent.Find("ItemInfo").gameObject;
         // Read once in Start; later changes to slotFBItem are not seen.
         fabaoItem = GetComponent<SlotFB>().slotFBItem;
         text = infoPanel.GetComponentsInChildren<Text>(true);

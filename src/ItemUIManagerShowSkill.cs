@@ -13,7 +13,7 @@ public class ItemUIManagerShowSkill : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        infoPanel = transform.gameObject.transform.parent.transform.parent.transform.Find("ItemInfo").gameObject;
+        infoPanel = transform.parent.parent.Find("ItemInfo").gameObject;
         // Read once in Start; later changes to slotSkillItem are not seen.
         SkillItem = GetComponent<SlotSkill>().slotSkillItem;
         text = infoPanel.GetComponentsInChildren<Text>(true);

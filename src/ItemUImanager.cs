@@ -19,7 +19,7 @@ public class ItemUImanager : MonoBehaviour
         playerZhuangBei = GameObject.FindGameObjectWithTag("ScriptManager");
         // Three levels up, one more than the show lists, because the category grids sit one level
         // deeper.
-        infoPanel = transform.gameObject.transform.parent.transform.parent.transform.parent.transform.Find("ItemInfo").gameObject;
+        infoPanel = transform.parent.parent.parent.Find("ItemInfo").gameObject;
         zhuangbeiItem = GetComponent<Slot>().slotZBItem;
         text = infoPanel.GetComponentsInChildren<Text>(true);
     }

@@ -16,7 +16,7 @@ public class ItemUImanagerFB : MonoBehaviour
         playerFaBao = GameObject.FindGameObjectWithTag("ScriptManager");
         // Looks three parents up for a sibling named "ItemInfoFB", so the slot has to stay at that
         // depth.
-        infoPanel = gameObject.transform.parent.transform.parent.transform.parent.transform.Find("ItemInfoFB").gameObject;
+        infoPanel = transform.parent.parent.parent.Find("ItemInfoFB").gameObject;
         // Read once in Start, so a slot item assigned later is not shown here.
         fabaoItem = gameObject.GetComponent<SlotFB>().slotFBItem;
         // The order of the Text children in the hierarchy fixes which index RefreshInfo writes to.

@@ -15,7 +15,7 @@ public class ItemUImanagerSkill : MonoBehaviour
     {
         playerFaBao = GameObject.FindGameObjectWithTag("ScriptManager");
         // Looks three parents up for a sibling named "ItemInfoSkill".
-        infoPanel = gameObject.transform.parent.transform.parent.transform.parent.transform.Find("ItemInfoSkill").gameObject;
+        infoPanel = transform.parent.parent.parent.Find("ItemInfoSkill").gameObject;
         // Read once in Start; a later change to the slot is not seen.
         SkillItem = gameObject.GetComponent<SlotSkill>().slotSkillItem;
         text = infoPanel.GetComponentsInChildren<Text>(true);

@@ -52,12 +52,10 @@ public class TaptapSaveLoad : MonoBehaviour
         // The first two characters of the response are dropped, and the rest is read as
         // milliseconds since the Unix epoch.
         string sTime = www.text.Substring(2);
-        System.DateTime dt = System.DateTime.MinValue;
         System.TimeZone currentTimeZone = System.TimeZone.CurrentTimeZone;
         // The epoch is converted to local time before the milliseconds are added, so the date is
         // in the device time zone.
-        dt = currentTimeZone.ToLocalTime(new System.DateTime(1970, 1, 1)).AddMilliseconds(System.Convert.ToDouble(sTime));
-        sTime = dt.ToString();
+        System.DateTime dt = currentTimeZone.ToLocalTime(new System.DateTime(1970, 1, 1)).AddMilliseconds(System.Convert.ToDouble(sTime));
         //当天日期
         today = System.DateTime.Parse(dt.Year + "-" + dt.Month + "-" + dt.Day + " " + dt.Hour + ":" + dt.Minute + ":" + dt.Second);
         //上传日期对比
