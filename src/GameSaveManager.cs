@@ -21,8 +21,6 @@ public static class GameSaveManager
 
         //将 JSON 字符串保存到游戏数据文件
         bformatter.Serialize(file, data);
-
-        file.Close();
     }
 
     public static void LoadGame(string fileName, Object gameobject)
@@ -43,7 +41,6 @@ public static class GameSaveManager
             //加载并强制转换存档数据
             JsonUtility.FromJsonOverwrite ((string)bformatter.Deserialize(file),gameobject);
             Debug.Log(1);
-            file.Close();
         }
 
         // The equipment bag is redrawn whether or not the file existed.
